@@ -1,0 +1,37 @@
+namespace SolmeTix.CasAuth.Android;
+
+/// <summary>
+/// Holds pending states under random string keys so an activity can fetch them from an intent
+/// extra; each key hands its state back once.
+/// </summary>
+public class ActivityStateRepository<T> where T : Java.Lang.Object
+{
+    readonly Random rand = new ();
+    readonly Dictionary<string, T> states = new ();
+
+    public string Add (T state)
+    {
+        var h = rand.Next().ToString();
+        // Retries until the key is unused, so a repeated random number never overwrites a pending
+        // state.
+        while (states.ContainsKey(h))
+        {
+            h = rand.Next().ToString();
+        }
+
+        states[h] = state;
+        return h;
+    }
+
+    public T? Remove (string key)
+    {
+        if (states.ContainsKey(key))
+        {
+            var state = states[key];
+            states.Remove(key);
+            return state;
+        }
+
+        return default;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SolmeTix.CasAuth.Android;
+
+/// <summary>
+/// Exposes the generated Android resource identifiers under this library's namespace.
+/// </summary>
+public class Resource : _Microsoft.Android.Resource.Designer.Resource
+{
+}
