@@ -1,3 +1,4 @@
+using SolmeTix.CasAuth.Android.Implementations;
 using SolmeTix.CasAuth.Core;
 
 namespace SolmeTix.CasAuth.Android;

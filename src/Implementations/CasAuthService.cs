@@ -12,7 +12,7 @@ namespace SolmeTix.CasAuth.Android.Implementations
             // reaches the caller.
             var completion = new TaskCompletionSource<AuthResult>();
 
-            var auth = new AndroidAuthenticator(new Uri(casUrl), new Uri(serviceUrl), redirectHandler);
+            var auth = new AndroidAuthenticator(new Uri(casUrl), new Uri(serviceUrl), null, redirectHandler);
             auth.OnCompleted += res =>
             {
                 completion.TrySetResult(res);

@@ -1,0 +1,3 @@
+namespace SolmeTix.CasAuth.Core;
+
+public record AuthResult (string? Ticket);

@@ -1,0 +1,6 @@
+namespace SolmeTix.CasAuth.Core;
+
+public interface ICasService
+{
+    Task<AuthResult> MakeAuth (string casUrl, string serviceUrl, IWebRedirectHandler? redirectHandler = null);
+}
