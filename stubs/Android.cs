@@ -20,7 +20,7 @@ namespace Android.OS
 
 namespace Android.Content
 {
-    [Flags] public enum ActivityFlags { NewTask = 0x10000000 }
+    public enum ActivityFlags { NewTask = 0x10000000 }
     public class Context
     {
         public void StartActivity (Intent intent) { var activity = (Activity)Activator.CreateInstance(intent.Type)!; activity.Intent = intent; activity.Create(); }
