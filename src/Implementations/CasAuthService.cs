@@ -16,7 +16,6 @@ namespace SolmeTix.CasAuth.Android.Implementations
             auth.OnCompleted += res =>
             {
                 completion.TrySetResult(res);
-                return;
             };
 
             Presentation.Dispatcher.RunOnMainThread(()=>{
