@@ -11,16 +11,16 @@ public class ActivityStateRepository<T> where T : Java.Lang.Object
 
     public string Add (T state)
     {
-        var h = rand.Next().ToString();
+        var key = rand.Next().ToString();
         // Retries until the key is unused, so a repeated random number never overwrites a pending
         // state.
-        while (states.ContainsKey(h))
+        while (states.ContainsKey(key))
         {
-            h = rand.Next().ToString();
+            key = rand.Next().ToString();
         }
 
-        states[h] = state;
-        return h;
+        states[key] = state;
+        return key;
     }
 
     public T? Remove (string key)
