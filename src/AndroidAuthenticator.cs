@@ -18,10 +18,10 @@ class AndroidAuthenticator : Authenticator
     /// </summary>
     public Intent GetUI (Context context)
     {
-        // Construct the intent go take the user to a new Activity
+        // Construct the intent to take the user to a new Activity
         var intent = new Intent(context, typeof(CasWebActivity));
 
-        // Store our this instance in a local state repository and get a key back for it
+        // Store this instance in a local state repository and get a key back for it
         var state = new CasWebActivity.State { Authenticator = this };
         intent.PutExtra("StateKey", CasWebActivity.StateRepo.Add(state));
         return intent;
